@@ -215,14 +215,14 @@ namespace Beldevo.Year_2020_Rep.Configuration
             // MenuItem.Name must be a valid XAML name, so a module attribute that is empty,
             // contains spaces inside, or has an invalid identifier throws here. iconPath, level,
             // width and height are ignored.
-            MenuItem module2 = new MenuItem();
-            module2.Name = module.Trim();
-            module2.Command = cmdModuleCommand;
+            MenuItem menuItem = new MenuItem();
+            menuItem.Name = module.Trim();
+            menuItem.Command = cmdModuleCommand;
             // The untrimmed module string goes to the command, while Name uses the trimmed one.
-            module2.CommandParameter = module;
-            module2.Header = name;
+            menuItem.CommandParameter = module;
+            menuItem.Header = name;
 
-            return module2;
+            return menuItem;
         }
 
         #endregion

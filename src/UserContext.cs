@@ -99,8 +99,7 @@ namespace Beldevo.Year_2020_Rep.Configuration
             {
                 // Year data lives under FileData/<year>, while the menu config uses
                 // config/<year>/Menu.config.
-                var currentYearConfigPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileData", CurrentYear.ToString());
-                return currentYearConfigPath;
+                return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FileData", CurrentYear.ToString());
             }
         }
 
